@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class RoleUtil  {
+	public static string gatewayIP = "192.168.8.163";
+     public static int gatewayPort = 10511;
+}
