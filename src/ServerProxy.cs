@@ -102,6 +102,7 @@ public class ServerProxy : MonoBehaviour {
             ServerConfig.single_port = ret.gate_port;
             _net = new Net();
             _net.connect(ServerConfig.single_server,ServerConfig.single_port);
+            roleNameCon = _net.getMainConnection();
         }
         else {
             MsgUtil.callFunc("connectError", ((ByteCode)bc).getErrorCode());

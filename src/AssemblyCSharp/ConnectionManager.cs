@@ -1,0 +1,9 @@
+namespace AssemblyCSharp
+{
+    public class ConnectionManager
+    {
+        public static IConnectionManager manager;
+
+        public static void setManager(IConnectionManager m) { manager = m; }
+    }
+}

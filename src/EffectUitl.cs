@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class EffectUitl {
+    public static void resetShader(Transform t)
+    {
+    }
+}

@@ -1,0 +1,6 @@
+public class ErrorUtil {
+    public static string getValue(int errorCode)
+    {
+        return Lang.getValue(errorCode.ToString());
+    }
+}

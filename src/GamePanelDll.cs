@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class GamePanelDll : MonoBehaviour {
+    public GameObject serverlistPanel;
+    public GameObject rolePanel;
+}

@@ -1,0 +1,3 @@
+public class SimpleBg : UIWidget {
+    public string url;
+}

@@ -1,0 +1,5 @@
+public class TimeManager {
+    public static void dispose()
+    {
+    }
+}

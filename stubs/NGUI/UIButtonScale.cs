@@ -1,0 +1,6 @@
+// Stand-in for NGUI's UIButtonScale.
+using UnityEngine;
+
+public class UIButtonScale : MonoBehaviour
+{
+}

@@ -1,0 +1,6 @@
+// Stand-in for NGUI's UIDragPanelContents.
+using UnityEngine;
+
+public class UIDragPanelContents : MonoBehaviour
+{
+}

@@ -1,0 +1,6 @@
+// Stand-in for NGUI's UIFont.
+using UnityEngine;
+
+public class UIFont : MonoBehaviour
+{
+}

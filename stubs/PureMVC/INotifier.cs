@@ -1,0 +1,9 @@
+// Stand-in for PureMVC's INotifier.
+namespace PureMVC.Interfaces;
+
+public interface INotifier
+{
+    void SendNotification(string notificationName);
+    void SendNotification(string notificationName, object body);
+    void SendNotification(string notificationName, object body, string type);
+}

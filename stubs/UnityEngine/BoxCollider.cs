@@ -1,0 +1,8 @@
+// Stand-in for Unity's BoxCollider.
+namespace UnityEngine;
+
+public class BoxCollider : Collider
+{
+    public Vector3 center;
+    public Vector3 size = Vector3.one;
+}

@@ -1,0 +1,6 @@
+// Stand-in for Unity's Touch.
+namespace UnityEngine;
+
+public struct Touch
+{
+}
