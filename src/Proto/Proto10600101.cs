@@ -5,17 +5,7 @@ namespace Proto
     [ProtoContract(ImplicitFields = ImplicitFields.AllPublic)]
     public class Proto10600101
     {
-        public string account;
-        public string session;
+        public string account, session, platform, agent, net_type, sys_version, sys_model, mac, c_sid, server_flag, market;
         public int tick;
-        public string platform;
-        public string agent;
-        public string net_type;
-        public string sys_version;
-        public string sys_model;
-        public string mac;
-        public string c_sid;
-        public string server_flag;
-        public string market;
     }
 }

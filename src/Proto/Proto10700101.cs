@@ -5,8 +5,7 @@ namespace Proto
     [ProtoContract(ImplicitFields = ImplicitFields.AllPublic)]
     public class Proto10700101
     {
-        public string account;
-        public string session;
+        public string account, session;
         public int tick;
     }
 }
