@@ -88,7 +88,7 @@ public static class Scene
 
     public static GameObject Find(string name)
     {
-        return GameObject.all.FirstOrDefault(g => g.activeInHierarchy && (path(g) == name || path(g).EndsWith("/" + name)));
+        return GameObject.all.FirstOrDefault(g => g.activeInHierarchy && ("/" + path(g)).EndsWith("/" + name));
     }
 
     public static void Click(string name)

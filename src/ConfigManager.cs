@@ -1,9 +1,6 @@
-using System;
-using System.Collections.Generic;
-
 public class ConfigManager {
     private static ConfigManager instance;
-    private Queue<Action> tables = new Queue<Action>();
+    private bool pending;
 
     public static ConfigManager getInstance()
     {
@@ -12,13 +9,15 @@ public class ConfigManager {
 
     public void init()
     {
-        tables.Enqueue(Lang.load);
-        tables.Enqueue(FilterText.GetInstance().load);
+        pending = true;
     }
 
     public void OnFrame()
     {
-        if (tables.Count > 0)
-            tables.Dequeue()();
+        if (pending)
+        {
+            pending = false;
+            FilterText.GetInstance().load();
+        }
     }
 }

@@ -5,7 +5,7 @@ using System.IO;
 public class Lang {
     private static Dictionary<string, string> table;
 
-    public static void load()
+    private static void load()
     {
         table = new Dictionary<string, string>();
         foreach (string line in File.ReadAllLines(AppContext.BaseDirectory + "Resources/lang.txt"))

@@ -8,7 +8,7 @@ public static class Physics
     public static bool Raycast(Ray ray, out RaycastHit hit)
     {
         hit = new RaycastHit();
-        foreach (GameObject go in GameObject.all.ToArray())
+        foreach (GameObject go in GameObject.all)
         {
             BoxCollider box = go.GetComponent<BoxCollider>();
             if (box == null || !box.enabled || !go.activeInHierarchy) continue;
