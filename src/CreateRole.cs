@@ -152,7 +152,7 @@ public class CreateRole : MonoBehaviour {
 		
 		PlayerPrefs.SetInt("career",career);
 
-		transform.parent.gameObject.GetComponent<ServerProxy>().getRandomName(1);
+		transform.parent.gameObject.GetComponent<ServerProxy>().getRandomName(career==2 ? 2 : 1);
 		if (isInit==false)
 		{						
 			// Runs after the sprites above are created, so they also get the atlas.

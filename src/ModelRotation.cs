@@ -22,7 +22,7 @@ public class ModelRotation:MonoBehaviour
         Ray ray = camera.ScreenPointToRay(Input.mousePosition);
         if (Physics.Raycast(ray, out hit))	 //射线碰撞到物体
         {
-            if (hit.collider != null)		// 射线碰撞到物体的时候，为了不出现鼠标点击拖拽任意地方改变角色朝向的情况，然后进行相应改变
+            if (hit.collider != null && hit.collider.gameObject == gameObject)		// 射线碰撞到物体的时候，为了不出现鼠标点击拖拽任意地方改变角色朝向的情况，然后进行相应改变
             {
                 hitPlayer = true;
             }

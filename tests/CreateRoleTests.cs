@@ -18,7 +18,7 @@ public class CreateRoleTests
             Assert.Equal(i == career ? "career_" + i : "career_" + i + "_2", Sprite("career_" + i));
         Assert.NotNull(Scene.Find("TopCamera/role_bg"));
         Assert.Equal(12, Name.characterLimit);
-        Assert.StartsWith("Jun", Name.value);
+        Assert.StartsWith(career == 2 ? "Mei" : "Jun", Name.value);
     }
 
     [Fact]

@@ -57,6 +57,8 @@ public class NetworkTests
         Assert.True(Play.Until(() => Scene.Find("RolePanel") != null));
         Assert.Null(Scene.Find("ServerListPanel"));
         Assert.NotNull(Scene.Find("model"));
+        Play.Get<ServerProxy>("login").createRoleCon();
+        Assert.True(Play.Until(() => Play.Count("10600101 net4") == 2));
     }
 
     [Fact]
