@@ -29,7 +29,7 @@ public class ServerLIstCell : ListCell {
         lblServerName = UICreate.createLabel(gameObject, "", 0, 0, 100, 30, 20);
         lblServerName.fontSize = 21;
         lblServerName.transform.localPosition = new Vector3(-140, -2);
-        lblServerName.color = new Color32((byte)139, (byte)80, (byte)41, (byte)255);
+        lblServerName.color = new Color32(139, 80, 41, 255);
     }
 
     public void selected(bool s) {
